@@ -13,7 +13,7 @@ using UnityEngine.UI;
 public static class Program {
 
 	// A frame lasts an eighth of a second, which adds up to whole seconds exactly.
-	public const float frame = 0.125f;
+	const float frame = 0.125f;
 	public static truckselection menu;
 	public static GameObject truck, finish, cube;
 
