@@ -18,8 +18,9 @@ public class MenuTests : SceneTest {
 		Assert.Equal (1, Count ("QualitySettings.SetQualityLevel 0"));
 		Assert.Equal (1, Count ("StartApp: showSplash"));
 		Assert.Equal (1, Count ("admob: initAdmob YOUR_ADMOB_BANNER_ID YOUR_ADMOB_INTERSTITIAL_ID"));
+		PlayerPrefs.SetInt ("coin", 30);
 		Run ("menu");
-		Assert.Equal ("100", menu.Coins.text);
+		Assert.Equal ("30", menu.Coins.text);
 	}
 
 	[Fact]
