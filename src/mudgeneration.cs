@@ -31,9 +31,10 @@ public class mudgeneration : MonoBehaviour {
 		Vector3 vecRet = new Vector3();
 		Terrain ter = Terrain.activeTerrain;
 		Vector3 terPosition = ter.transform.position;
-		// Example: 250 m into a 500 m terrain with alphamap width 512 gives 256.
-		vecRet.x = ((playerPos.x - terPosition.x) / ter.terrainData.size.x) * ter.terrainData.alphamapWidth;     
-		vecRet.z = ((playerPos.z - terPosition.z) / ter.terrainData.size.z) * ter.terrainData.alphamapHeight;
+		// Example: 250 m into a 500 m terrain with alphamap width 512 gives 256; at or beyond an edge
+		// it gives the edge cell.
+		vecRet.x = Mathf.Clamp (((playerPos.x - terPosition.x) / ter.terrainData.size.x) * ter.terrainData.alphamapWidth, 0, ter.terrainData.alphamapWidth - 1);     
+		vecRet.z = Mathf.Clamp (((playerPos.z - terPosition.z) / ter.terrainData.size.z) * ter.terrainData.alphamapHeight, 0, ter.terrainData.alphamapHeight - 1);
 		return vecRet;
 	}
 	

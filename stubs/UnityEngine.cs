@@ -221,6 +221,13 @@ namespace UnityEngine {
 		}
 	}
 
+	public static class Mathf {
+
+		public static float Clamp (float value, float min, float max) {
+			return Math.Min (Math.Max (value, min), max);
+		}
+	}
+
 	public static class Time {
 		public static float timeScale = 1;
 		public static float deltaTime, time;
