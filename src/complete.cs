@@ -7,7 +7,7 @@ using StartApp;
 using UnityEngine.Advertisements;
 public class complete : MonoBehaviour
 {
-    private string tlevl;
+    private string newlevelKey;
 
     public GameObject completePanel;
     public int levelcoins;
@@ -58,12 +58,12 @@ public class complete : MonoBehaviour
             }
 
             tempNewlevel = levelno + 1;
-            tlevl = "level" + tempNewlevel;
+            newlevelKey = "level" + tempNewlevel;
 
             // Unlock keys only exist up to level20, so finishing the last level unlocks nothing.
             if (tempNewlevel <= 20)
             {
-                PlayerPrefs.SetInt(tlevl, 1);
+                PlayerPrefs.SetInt(newlevelKey, 1);
             }
 
             GuiManager.issteermoving = true;
@@ -74,10 +74,8 @@ public class complete : MonoBehaviour
 
             
             // Adds 100 to "abc" on every finish.
-            int z = 0;
             int abc = PlayerPrefs.GetInt("abc");
-            z = z + 100;
-            abc = abc + z;
+            abc = abc + 100;
             PlayerPrefs.SetInt("abc", abc);
 
             SwitchoffButton();
