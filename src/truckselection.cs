@@ -937,7 +937,6 @@ public class truckselection : MonoBehaviour {
 		// The scene loads after 5 seconds so the level's loading panel and text stay visible
 		// meanwhile.
 		Invoke ("loadthelevel1", 5f);
-		string levelname1 = "level"+highestlevel;
 		// levelPanels and loadingText are indexed by level-1, so both need 20 entries.
 		levelPanels [highestlevel - 1].SetActive (true);
 		loadingText [highestlevel - 1].SetActive (true);
