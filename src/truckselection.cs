@@ -388,65 +388,65 @@ public class truckselection : MonoBehaviour {
 		case 1:
 			buyText.text= "50";
 			buyvalue =50;
-			power.GetComponent<Slider>().value=2;
-			fuel.GetComponent<Slider>().value=3;
-			cargo.GetComponent<Slider>().value=2;
-			steeringcon.GetComponent<Slider>().value=3;
-			handling.GetComponent<Slider>().value=2;
+			power.value=2;
+			fuel.value=3;
+			cargo.value=2;
+			steeringcon.value=3;
+			handling.value=2;
 			break;
 		case 2:
 			buyText.text = "100";
 			buyvalue= 100;
-			power.GetComponent<Slider>().value=4;
-			fuel.GetComponent<Slider>().value=3;
-			cargo.GetComponent<Slider>().value=4;
-			steeringcon.GetComponent<Slider>().value=3;
-			handling.GetComponent<Slider>().value=4;
+			power.value=4;
+			fuel.value=3;
+			cargo.value=4;
+			steeringcon.value=3;
+			handling.value=4;
 			break;
 		case 3:
 			buyText.text="140";
 			buyvalue = 140;
-			power.GetComponent<Slider>().value=5;
-			fuel.GetComponent<Slider>().value=4;
-			cargo.GetComponent<Slider>().value=5;
-			steeringcon.GetComponent<Slider>().value=4;
-			handling.GetComponent<Slider>().value=4;
+			power.value=5;
+			fuel.value=4;
+			cargo.value=5;
+			steeringcon.value=4;
+			handling.value=4;
 			break;
 		case 4:
 			buyText.text="200";
 			buyvalue = 200;
-			power.GetComponent<Slider>().value=6;
-			fuel.GetComponent<Slider>().value=6;
-			cargo.GetComponent<Slider>().value=5;
-			steeringcon.GetComponent<Slider>().value=6;
-			handling.GetComponent<Slider>().value=5;
+			power.value=6;
+			fuel.value=6;
+			cargo.value=5;
+			steeringcon.value=6;
+			handling.value=5;
 			break;
 		case 5:
 			buyText.text="250";
 			buyvalue = 250;
-			power.GetComponent<Slider>().value=7;
-			fuel.GetComponent<Slider>().value=8;
-			cargo.GetComponent<Slider>().value=7;
-			steeringcon.GetComponent<Slider>().value=8;
-			handling.GetComponent<Slider>().value=7;
+			power.value=7;
+			fuel.value=8;
+			cargo.value=7;
+			steeringcon.value=8;
+			handling.value=7;
 			break;			
 		case 6:
 			buyText.text="300";
 			buyvalue =300;
-			power.GetComponent<Slider>().value=9;
-			fuel.GetComponent<Slider>().value=9;
-			cargo.GetComponent<Slider>().value=8;
-			steeringcon.GetComponent<Slider>().value=8;
-			handling.GetComponent<Slider>().value=8;
+			power.value=9;
+			fuel.value=9;
+			cargo.value=8;
+			steeringcon.value=8;
+			handling.value=8;
 			break;
 		case 7:
 			buyText.text="350";
 			buyvalue =350;
-			power.GetComponent<Slider>().value=3;
-			fuel.GetComponent<Slider>().value=4;
-			cargo.GetComponent<Slider>().value=10;
-			steeringcon.GetComponent<Slider>().value=2;
-			handling.GetComponent<Slider>().value=5;
+			power.value=3;
+			fuel.value=4;
+			cargo.value=10;
+			steeringcon.value=2;
+			handling.value=5;
 			break;
 
 
